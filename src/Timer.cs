@@ -8,7 +8,7 @@ public class Timer : MonoBehaviour
         public float targetTime = 10; //time limit
 
         public GUISkin style;
-        bool ShowlLabel = true;
+        bool showLabel = true;
 
         private bool isSuccessDone;
         void Awake() {
@@ -46,11 +46,11 @@ public class Timer : MonoBehaviour
         }
 
         void ShowTime() {
-           ShowlLabel = true;
+           showLabel = true;
            Invoke("HideTime", 0.5f);
         }
         void HideTime() {
-           if(targetTime <= 6)  ShowlLabel = false;
+           if(targetTime <= 6)  showLabel = false;
            Invoke("ShowTime", 0.5f);
         }
 
@@ -74,7 +74,7 @@ public class Timer : MonoBehaviour
         }
 
         public void OnGUI () {
-          if(ShowlLabel && Global.targetKill > 0 && Global.useTimer)
+          if(showLabel && Global.targetKill > 0 && Global.useTimer)
             GUI.Label(new Rect(Screen.width / 2 - 75, 50, 150, 100), "Time Left: " + ((int)targetTime).ToString(), style.customStyles[10]);
         }
 }
